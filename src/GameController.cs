@@ -124,9 +124,8 @@ public class GameController : MonoBehaviour {
 			
 			
 		}
+		else
 		{
-			// Not an else of Pdied, so if both flags are set both layouts draw on top of each
-			// other.
 			if(lvlclear)
 			{
 				if(!showads)

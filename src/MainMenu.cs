@@ -163,9 +163,7 @@ public class MainMenu : MonoBehaviour {
 				{
 					Chartboost.cacheInterstitial("default");
 				}
-				// Stage 3 opens scene 4 and stage 4 opens scene 3; scene order follows build
-				// settings, not button order.
-				Application.LoadLevel(4);
+				Application.LoadLevel(3);
 			}
 			
 			
@@ -177,7 +175,7 @@ public class MainMenu : MonoBehaviour {
 				{
 					Chartboost.cacheInterstitial("default");
 				}
-				Application.LoadLevel(3);
+				Application.LoadLevel(4);
 			}
 			
 			
