@@ -1,4 +1,4 @@
-// The start: plays the Unity engine's part for one object with one script, frame by frame.
+// Plays the Unity engine's part for one object with one script, frame by frame.
 // dotnet run --project example -- SCRIPT [WIDTHxHEIGHT] [FIELD=VALUE]... [STEP]...
 using System;
 using System.Collections.Generic;

@@ -6,12 +6,12 @@ using Xunit;
 // The stand-ins keep static state.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class ScriptTests
 {
 	const string BothAds = "AdBuddiz show ad\nChartboost show interstitial default\n";
 	StringWriter output = new StringWriter();
 
-	public JobTests()
+	public ScriptTests()
 	{
 		Screen.width = 2048;
 		Screen.height = 1536;
